@@ -1,0 +1,41 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Goles : MonoBehaviour
+{
+
+    public int gol_rival = 0;
+    public int gol_amigo = 0;
+
+    // Random para el porcentaje de gol!
+    
+
+    public int buf_rival = 0;
+    public int buf_amigo = 0;
+    
+    void Start()
+    {
+
+    }
+    void Update()
+    {
+        // Random.value is in 0..1, so one side scores every frame: the rival in about one frame in
+        // ten.
+        float probabilidad_de_gol = Random.value;
+       
+        if (probabilidad_de_gol >= 0.9f)
+        {
+            gol_rival++;
+            buf_rival = 1;
+        }
+        else
+        {
+            gol_amigo++;
+            buf_amigo = 1;
+        }
+
+        // Needs a GUIText on this object or a child; rival goals come first, e.g. "3-27".
+        gameObject.GetComponentInChildren(typeof (GUIText)).guiText.text = gol_rival.ToString() + "-" + gol_amigo.ToString() ;
+
+    }
+}

@@ -1,0 +1,61 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class selectPlayer : MonoBehaviour
+{
+	public GameObject p1_gui;
+	
+	public GameObject p2_gui;
+	
+	public int selected;
+	
+	public Color base_color;
+	
+	public selectPlayer()
+	{
+	}
+
+	public virtual void Start()
+	{
+		GUITexture gUITexture = null;
+		gUITexture = (GUITexture)p1_gui.GetComponent(typeof(GUITexture));
+		// Taken from p1 before any highlighting, so it is the colour restored on the unselected
+		// fighter.
+		base_color = gUITexture.color;
+		// Starts on fighter 1, but no highlight is applied until the first switch.
+		selected = 1;
+	}
+
+	public virtual void Update()
+	{
+		// Checked every frame, so holding the axis keeps swapping the selection.
+		if (Input.GetAxis("Horizontal") != 0f)
+		{
+			if (selected == 1)
+			{
+				selected = 2;
+				p2_gui.guiTexture.color = Color.cyan;
+				p1_gui.guiTexture.color = base_color;
+				// "pj" stores the chosen fighter, 1 or 2, for later scenes.
+				PlayerPrefs.SetInt("pj", 2);
+			}
+			else
+			{
+				selected = 1;
+				p1_gui.guiTexture.color = Color.cyan;
+				p2_gui.guiTexture.color = base_color;
+				PlayerPrefs.SetInt("pj", 1);
+			}
+		}
+		// Enter starts the stage even if no switch happened, leaving "pj" unchanged.
+		if (Input.GetKeyDown(KeyCode.Return))
+		{
+			Application.LoadLevel("Stage01_Calle");
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}
