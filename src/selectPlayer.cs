@@ -12,6 +12,8 @@ public class selectPlayer : MonoBehaviour
 	
 	public Color base_color;
 	
+	private bool axis_held;
+	
 	public selectPlayer()
 	{
 	}
@@ -29,8 +31,8 @@ public class selectPlayer : MonoBehaviour
 
 	public virtual void Update()
 	{
-		// Checked every frame, so holding the axis keeps swapping the selection.
-		if (Input.GetAxis("Horizontal") != 0f)
+		// Swaps once when the axis is pressed, not again while it is held.
+		if (Input.GetAxis("Horizontal") != 0f && !axis_held)
 		{
 			if (selected == 1)
 			{
@@ -48,6 +50,7 @@ public class selectPlayer : MonoBehaviour
 				PlayerPrefs.SetInt("pj", 1);
 			}
 		}
+		axis_held = Input.GetAxis("Horizontal") != 0f;
 		// Enter starts the stage even if no switch happened, leaving "pj" unchanged.
 		if (Input.GetKeyDown(KeyCode.Return))
 		{

@@ -26,7 +26,9 @@ public class JobsTest
         var p2 = Find<GUITexture>("p2");
         var baseColor = p1.color;
         Frame("Horizontal=1");
+        Frame("Horizontal=1");
         Assert.Equal((Color.cyan, baseColor, 2), (p2.color, p1.color, PlayerPrefs.GetInt("pj")));
+        Frame();
         Frame("Horizontal=-1");
         Assert.Equal((Color.cyan, baseColor, 1), (p1.color, p2.color, PlayerPrefs.GetInt("pj")));
         Frame();
