@@ -13,6 +13,8 @@ public class LoadPlayer : MonoBehaviour
 
     // float to count the time for a dialog to be shown on screen.
     private float dialogTime;
+    // The damage hint shows until dialogTime reaches 300, then not again in this level.
+    private bool dialogTwoActive = true;
 
     void Start()
     {
@@ -53,8 +55,6 @@ public class LoadPlayer : MonoBehaviour
         const string dialog2 = "Te han hecho daño! Para recuperar tus puntos de vida busca " +
             "las esferas verdes que te entregan energía.";
 
-        bool dialogTwoActive = true;
-
         string playerPosString = "(" + playerPos.x + ", " + playerPos.y + ", " + playerPos.z + ")";
 
 
@@ -68,7 +68,7 @@ public class LoadPlayer : MonoBehaviour
             GUI.Box(new Rect(10, Screen.height - 100, Screen.width - 20, 90), dialog2, dialogStyle);
 
             // dialogTime counts OnGUI calls, not seconds, and OnGUI may run more than once a
-            // frame. At 300 it goes back to 0, so the hint repeats while health stays below 100.
+            // frame. At 300 it goes back to 0 and the hint is turned off.
             if (dialogTime >= 300)
             {
                 resetDialogTime();

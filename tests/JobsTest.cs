@@ -47,7 +47,9 @@ public class JobsTest
         for (int i = 0; i < 420; i++)
             Frame();
         Assert.Contains("Te han hecho daño", Frame("energy=99"));
-        Assert.Contains("Bienvenido a la plaza", Frame("energy=100 pos=1300,0,-4800"));
+        for (int i = 0; i < 300; i++)
+            Frame();
+        Assert.Contains("Bienvenido a la plaza", Frame("pos=1300,0,-4800"));
         Assert.Contains("no tiene salida", Frame("pos=1120,0,-4750"));
         Assert.Contains("tú solo tienes 500\n", Frame("pos=1640,0,-4670 money=500"));
         Assert.Contains("Felicitaciones", Frame("money=10000 click=480,390"));
