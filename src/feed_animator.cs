@@ -28,7 +28,6 @@ public class feed_animator : MonoBehaviour
 		}
 		else if (Input.GetButton("Jump"))
 		{
-			// This script sets jumpin and blokin only to true.
 			ani.SetBool("jumpin", true);
 		}
 		else if (Input.GetKey(KeyCode.Y))
@@ -40,6 +39,8 @@ public class feed_animator : MonoBehaviour
 			// Reached only when none of the action keys is held.
 			ani.SetBool("right_punch", false);
 			ani.SetBool("right_kick", false);
+			ani.SetBool("jumpin", false);
+			ani.SetBool("blokin", false);
 			float num = Input.GetAxis("Horizontal");
 			// Absolute value makes walking left and right feed the same speed.
 			ani.SetFloat("velocidad_mov", Mathf.Abs(num));

@@ -71,7 +71,8 @@ public class JobsTest
             Assert.Equal(true, flags[flag]);
         }
         Frame("Horizontal=-0.5");
-        Assert.Equal((false, false, 0.5f), (flags["right_punch"], flags["right_kick"], flags["velocidad_mov"]));
+        Assert.Equal((false, false, false, false, 0.5f), (flags["right_punch"], flags["right_kick"],
+            flags["jumpin"], flags["blokin"], flags["velocidad_mov"]));
     }
 
     [Fact]
