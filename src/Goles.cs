@@ -19,16 +19,16 @@ public class Goles : MonoBehaviour
     }
     void Update()
     {
-        // Random.value is in 0..1, so one side scores every frame: the rival in about one frame in
-        // ten.
+        // Random.value is in 0..1, so each side scores in about one frame in 2000: a 90-minute
+        // match (5400 frames) ends near 3-3.
         float probabilidad_de_gol = Random.value;
        
-        if (probabilidad_de_gol >= 0.9f)
+        if (probabilidad_de_gol >= 0.9995f)
         {
             gol_rival++;
             buf_rival = 1;
         }
-        else
+        else if (probabilidad_de_gol < 0.0005f)
         {
             gol_amigo++;
             buf_amigo = 1;

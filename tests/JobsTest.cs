@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -85,13 +84,15 @@ public class JobsTest
     }
 
     [Fact]
-    public void ScoreShowsRivalThenFriendlyGoalsOneAFrame()
+    public void ScoreShowsRivalThenFriendlyGoalsAndAMatchHasFew()
     {
         Play.Load("Stage02_Estadio");
-        for (int i = 0; i < 50; i++)
+        var goles = Find<Goles>("marcador");
+        goles.gol_rival = 100;
+        for (int i = 0; i < 90 * 60; i++)
             Frame();
-        var score = Find<GUIText>("marcador").text.Split('-').Select(int.Parse).ToArray();
-        Assert.Equal((Find<Goles>("marcador").gol_rival, 50), (score[0], score[0] + score[1]));
+        Assert.Equal(goles.gol_rival + "-" + goles.gol_amigo, Find<GUIText>("marcador").text);
+        Assert.InRange(goles.gol_rival + goles.gol_amigo, 100, 150);
     }
 
     [Fact]
