@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -41,8 +40,8 @@ public class TiempoPartido : MonoBehaviour
 			segundos = 0;
 			minutos++;
 		}
-		Debug.Log((object)(GUIText)base.gameObject.GetComponentInChildren(typeof(GUIText)));
-		((GUIText)base.gameObject.GetComponentInChildren(typeof(GUIText))).guiText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(minutos.ToString(), ":"), segundos.ToString());
+		Debug.Log(gameObject.GetComponentInChildren(typeof(GUIText)));
+		gameObject.GetComponentInChildren(typeof(GUIText)).guiText.text = minutos.ToString() + ":" + segundos.ToString();
 	}
 
 	public virtual void Main()
