@@ -55,15 +55,13 @@ public class LoadPlayer : MonoBehaviour
         const string dialog2 = "Te han hecho daño! Para recuperar tus puntos de vida busca " +
             "las esferas verdes que te entregan energía.";
 
-        string playerPosString = "(" + playerPos.x + ", " + playerPos.y + ", " + playerPos.z + ")";
-
 
         // first initial dialog.
         if (timePlaying < 7)
             GUI.Box(new Rect(10, Screen.height - 100, Screen.width - 20, 90), dialog, dialogStyle);
 
         // second dialog used for when the player loses energy.
-        else if ((health < 100) && (dialogTwoActive != false) && (!(dialogTime >= 500)))
+        else if ((health < 100) && dialogTwoActive && (dialogTime < 500))
         {
             GUI.Box(new Rect(10, Screen.height - 100, Screen.width - 20, 90), dialog2, dialogStyle);
 
