@@ -6,10 +6,6 @@ public class feed_animator : MonoBehaviour
 {
 	public Animator ani;
 	
-	public feed_animator()
-	{
-	}
-
 	public virtual void Start()
 	{
 		ani = (Animator)GetComponent(typeof(Animator));
@@ -41,9 +37,8 @@ public class feed_animator : MonoBehaviour
 			ani.SetBool("right_kick", false);
 			ani.SetBool("jumpin", false);
 			ani.SetBool("blokin", false);
-			float num = Input.GetAxis("Horizontal");
 			// Absolute value makes walking left and right feed the same speed.
-			ani.SetFloat("velocidad_mov", Mathf.Abs(num));
+			ani.SetFloat("velocidad_mov", Mathf.Abs(Input.GetAxis("Horizontal")));
 		}
 	}
 

@@ -14,17 +14,11 @@ public class selectPlayer : MonoBehaviour
 	
 	private bool axis_held;
 	
-	public selectPlayer()
-	{
-	}
-
 	public virtual void Start()
 	{
-		GUITexture gUITexture = null;
-		gUITexture = (GUITexture)p1_gui.GetComponent(typeof(GUITexture));
 		// Taken from p1 before any highlighting, so it is the colour restored on the unselected
 		// fighter.
-		base_color = gUITexture.color;
+		base_color = ((GUITexture)p1_gui.GetComponent(typeof(GUITexture))).color;
 		// Starts on fighter 1, but no highlight is applied until the first switch.
 		selected = 1;
 	}
