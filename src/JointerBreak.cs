@@ -19,8 +19,8 @@ public class JointerBreak : MonoBehaviour
     /// </summary>
     void OnJointBreak(float breakForce)
     {
-        Transform objChild = (Transform)transform.parent.Find("Foco");
-        Light dato = (Light)objChild.GetComponentInChildren(typeof(Light));
-        Destroy(dato);
+        Transform objChild = transform.parent.Find("Foco");
+        Light luz = (Light)objChild.GetComponentInChildren(typeof(Light));
+        Destroy(luz);
     }
 }
