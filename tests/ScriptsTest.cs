@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 // One class, so that the tests, which share the scripts' static state, run one at a time.
-public class JobsTest
+public class ScriptsTest
 {
     // Plays one frame and returns what it printed.
     static string Frame(string line = "")
